@@ -104,7 +104,8 @@ public static class Program
         GameObject[] shown = Player.Objects.Where(o => o.activeInHierarchy).ToArray();
         foreach (GameObject obj in shown)
         {
-            if (obj.GetComponent<Windows>() != null && !(obj.GetComponent<Windows>() is HomeBtn || obj.GetComponent<Windows>() is GamePage))
+            Windows window = obj.GetComponent<Windows>();
+            if (window != null && !(window is HomeBtn || window is GamePage))
                 screen.Append("\n  dialog: " + obj.name);
             if (obj.name == "kuang")
                 screen.Append("\n  frame on: " + shown.First(b => b != obj && b.transform.parent == obj.transform.parent && b.transform.localPosition.Equals(obj.transform.localPosition)).name);
