@@ -89,6 +89,7 @@ public class ZhuanKuaiObj : MonoBehaviour
         GameObject[] gos = GameObject.FindGameObjectsWithTag("zhuan");
         foreach(GameObject go in gos)
         {
+            go.SetActive(false);
             Destroy(go);
         }
         setCeng();
