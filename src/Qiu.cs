@@ -32,7 +32,7 @@ public class Qiu : MonoBehaviour {
         
         float zhuanD = GameObject.FindGameObjectWithTag("Player").transform.rotation.eulerAngles.z;
 
-        float d = 0.017453292f * zhuanD;
+        float d = Mathf.Deg2Rad * zhuanD;
 
         this.GetComponent<Rigidbody2D>().velocity = (new Vector2(-Mathf.Sin(d), Mathf.Cos(d))) * speed;
 
