@@ -69,7 +69,7 @@ public class Pao : MonoBehaviour {
     {
         Debug.Log("fashebp");
 
-        GameObject qiu = (GameObject)Instantiate(qius[GameInfo.qiuType]);
+        GameObject qiu = Instantiate(qius[GameInfo.qiuType]);
 
         qiu.transform.parent = GameObject.Find("QiuObj").transform;
 
