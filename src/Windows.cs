@@ -33,20 +33,20 @@ public class Windows : MonoBehaviour
         if (e.isKey && e.type == EventType.KeyUp)
         {
             // GetHashCode on an int-backed enum returns its underlying value, so these cases are
-            // KeyCode numbers. Several codes lead to Enter for different remotes and keyboards,
-            // and right (275) comes before left (276) in KeyCode order.
+            // KeyCode numbers. Several codes lead to Enter for different remotes and keyboards;
+            // 10 has no KeyCode name.
             switch (e.keyCode.GetHashCode())
             {
 
-                case 330: addEventEnterBtn(); break;
+                case (int)KeyCode.JoystickButton0: addEventEnterBtn(); break;
                 case 10: addEventEnterBtn(); break;
-                case 27: addEventEscBtn(); break;
-                case 13: addEventEnterBtn(); break;
-                case 319: addEventMenuBtn(); break;
-                case 273: addEventdirectionBtn("up"); break;
-                case 274: addEventdirectionBtn("down"); break;
-                case 276: addEventdirectionBtn("left"); break;
-                case 275: addEventdirectionBtn("right"); break;
+                case (int)KeyCode.Escape: addEventEscBtn(); break;
+                case (int)KeyCode.Return: addEventEnterBtn(); break;
+                case (int)KeyCode.Menu: addEventMenuBtn(); break;
+                case (int)KeyCode.UpArrow: addEventdirectionBtn("up"); break;
+                case (int)KeyCode.DownArrow: addEventdirectionBtn("down"); break;
+                case (int)KeyCode.LeftArrow: addEventdirectionBtn("left"); break;
+                case (int)KeyCode.RightArrow: addEventdirectionBtn("right"); break;
 
             }
         }
