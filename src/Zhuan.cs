@@ -4,7 +4,7 @@ public class Zhuan : MonoBehaviour
 {
     public UnityEngine.UI.Text mingText;
     /// <summary>
-    /// Hits left before the brick breaks. It defaults to 1 until setMint is called.
+    /// Hits left before the brick breaks. It defaults to 1 until setMing is called.
     /// </summary>
     private int ming = 1;
 	// Use this for initialization
@@ -20,7 +20,7 @@ public class Zhuan : MonoBehaviour
 	}
 
 
-    public void setMint(int num)
+    public void setMing(int num)
     {
         ming = num;
         changeMingNum();

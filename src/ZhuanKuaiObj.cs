@@ -40,19 +40,19 @@ public class ZhuanKuaiObj : MonoBehaviour
                     // in 10 for 11-19, 1 in 8, 1 in 6, 1 in 4, 1 in 2, and always from 100 on. Row
                     // 10 falls in no tier and gets 11.
                     if (currentCeng >10 && currentCeng <20&& Random.Range(0, 10) == 1)
-                        tem.GetComponent<Zhuan>().setMint(currentCeng*2);
+                        tem.GetComponent<Zhuan>().setMing(currentCeng*2);
                     else if(currentCeng >=20 &&currentCeng <40 && Random.Range(0, 8) == 1)
-                        tem.GetComponent<Zhuan>().setMint(currentCeng*2);
+                        tem.GetComponent<Zhuan>().setMing(currentCeng*2);
                     else if (currentCeng >= 40 && currentCeng <60 && Random.Range(0, 6) == 1)
-                        tem.GetComponent<Zhuan>().setMint(currentCeng*2);
+                        tem.GetComponent<Zhuan>().setMing(currentCeng*2);
                     else if (currentCeng >= 60 && currentCeng <80 && Random.Range(0, 4) == 1)
-                        tem.GetComponent<Zhuan>().setMint(currentCeng*2);
+                        tem.GetComponent<Zhuan>().setMing(currentCeng*2);
                     else if (currentCeng >= 80 && currentCeng <100 && Random.Range(0, 2) == 1)
-                        tem.GetComponent<Zhuan>().setMint(currentCeng*2);
+                        tem.GetComponent<Zhuan>().setMing(currentCeng*2);
                     else if (currentCeng >= 100)
-                        tem.GetComponent<Zhuan>().setMint(currentCeng * 2);
+                        tem.GetComponent<Zhuan>().setMing(currentCeng * 2);
                     else
-                        tem.GetComponent<Zhuan>().setMint(currentCeng+1);
+                        tem.GetComponent<Zhuan>().setMing(currentCeng+1);
                 }
               
             }
